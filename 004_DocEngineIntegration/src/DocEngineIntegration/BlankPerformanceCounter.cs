@@ -1,0 +1,19 @@
+using System;
+using DocEngineIntegration.Interfaces;
+
+namespace DocEngineIntegration
+{
+	/// <summary>
+	/// Заглушка для <see cref="IPerformanceCounter"/>
+	/// </summary>
+	public class BlankPerformanceCounter : MarshalByRefObject, DocEngineIntegration.Interfaces.IPerformanceCounter
+	{
+		public void Init(int tickCount)
+		{
+		}
+
+		public void Update(int currentTick, string label)
+		{
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Jalmevo.Shared.Contracts
+{
+	public interface INamedContract
+	{
+		string Name { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
+{
+    public interface IEqualProcessProgressAggregator
+    {
+        int NumberOfProcesses { get; }
+
+        IProcessProgress CreateProgressPart();        
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace RalleTro.WELTERIX.Common.Attributes
+{
+    public static class ObsoleteAttributeHelper
+    {
+        public static bool IsObsolete(this Enum member)
+        {
+            Type type = member.GetType();
+            var memInfo = type.GetMember(member.ToString());
+            var attributes = memInfo[0].GetCustomAttributes(typeof(ObsoleteAttribute), false) as ObsoleteAttribute[];
+            return attributes != null && attributes.Length > 0;
+        }
+    }
+}

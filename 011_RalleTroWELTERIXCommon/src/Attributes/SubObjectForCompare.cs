@@ -1,0 +1,12 @@
+using System;
+
+namespace RalleTro.WELTERIX.Common.Attributes
+{
+    public class SubObjectForCompare : Attribute
+    {
+        public SubObjectForCompare()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalleTro.WELTERIX.Common
+{
+	public enum PartialNames
+	{
+		LastName,
+		FirstName,
+		Patronymic
+	}
+}

@@ -1,0 +1,12 @@
+namespace RalleTro.WELTERIX.Common.BE.ContactList
+{
+	public enum ContactError
+	{
+		InvalidInn,
+		InvalidEmail,
+		NotFound,
+		RoamingOperatorNotSupported,
+		InvalidEdxClientId,
+		EdxClientIdMissing
+	}
+}

@@ -1,0 +1,13 @@
+namespace RalleTro.WELTERIX.CRM.BE
+{
+    /// <summary>
+    /// Операнд для фильтра для списка кабинетов партнера
+    /// </summary>
+    public enum PartnerCabinetListFilterPresetOperand
+    {
+        /// Условия фильтра связываются как И
+        And,
+        /// Условия фильтра связываются как ИЛИ
+        Or
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalleTro.WELTERIX.TrackingChanges.BE
+{
+    public enum ChangeType
+    {
+        Added,
+        Removed,
+        Changed
+    }
+}
