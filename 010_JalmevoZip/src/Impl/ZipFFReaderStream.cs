@@ -291,8 +291,8 @@ namespace Jalmevo.Zip.Impl
                         descriptorIndex, offset, bytesWithPeakReceived, _checkBuffer.Length));
                 }
 
-                // длина файла
-                long fileDataLength = _currentPosition + bytesReceived;
+                // длина данных файла до сигнатуры
+                long fileDataLength = _currentPosition + descriptorIndex - offset;
 
                 if (!IsValidDataDescriptorSignature(_checkBuffer, descriptorIndex, fileDataLength))
                 {

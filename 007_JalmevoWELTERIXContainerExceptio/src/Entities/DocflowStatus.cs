@@ -1,0 +1,9 @@
+namespace Jalmevo.WELTERIX.Container.Entities
+{
+    /// <summary>
+    /// Состояние документооборота.
+    /// </summary>
+    public enum DocflowStatus
+    {
+    }
+}

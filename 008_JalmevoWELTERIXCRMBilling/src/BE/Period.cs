@@ -1,0 +1,9 @@
+namespace Jalmevo.WELTERIX.CRM.Billing.BE
+{
+	/// <summary>
+	/// Период действия счётчика тарифа.
+	/// </summary>
+	public enum Period
+	{
+	}
+}
