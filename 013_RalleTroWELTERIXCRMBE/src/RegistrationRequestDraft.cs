@@ -79,7 +79,7 @@ namespace RalleTro.WELTERIX.CRM.BE
             // 10-значный ИНН - юридическое лицо
             if (inn.Length == 10)
             {
-                return AbonentLegalFormTypes.LegalEntity;
+                return AbonentLegalFormTypes.Ul;
             }
 
             // 12-значный ИНН, проверенный в ЕГРЮЛ - ИП
@@ -89,7 +89,7 @@ namespace RalleTro.WELTERIX.CRM.BE
             }
 
             // Иначе физлицо
-            return AbonentLegalFormTypes.PhysicalPerson;
+            return AbonentLegalFormTypes.Fl;
         }
     }
 }

@@ -336,10 +336,10 @@ namespace RalleTro.WELTERIX.Common.Configuration
                 return false;
             }
 
-            // Compares the whole name ignoring case, not as a prefix. With "ABC" disabled, "abc"
-            // skips the check but "ABC-1" is still checked. A null name matches nothing, so the
+            // Each rule is a prefix of the reglament name, compared ignoring case: with "ABC"
+            // disabled, "abc" and "ABC-1" skip the check. A null name matches nothing, so the
             // check is needed.
-            return !@this.GetFL63ValidationDisableReglaments().Any(r => r.Equals(reglamentName, StringComparison.OrdinalIgnoreCase));
+            return !@this.GetFL63ValidationDisableReglaments().Any(r => reglamentName != null && reglamentName.StartsWith(r, StringComparison.OrdinalIgnoreCase));
         }
     }
 }

@@ -1,0 +1,10 @@
+namespace RalleTro.WELTERIX.Common.Configuration
+{
+    /// <summary>
+    /// Как проверяется цепочка доверия сертификата.
+    /// </summary>
+    public enum TrustChainValidationMode
+    {
+        TrustedRootCertificates
+    }
+}

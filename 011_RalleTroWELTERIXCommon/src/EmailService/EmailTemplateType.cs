@@ -1,0 +1,6 @@
+namespace RalleTro.WELTERIX.Common.EmailService
+{
+	public enum EmailTemplateType
+	{
+	}
+}
