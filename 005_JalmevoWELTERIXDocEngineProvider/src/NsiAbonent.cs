@@ -29,7 +29,7 @@ namespace Jalmevo.WELTERIX.DocEngineProviders
             get
             {
                 var legalFormType = ((ILightAbonent) _abonent).LegalFormType;
-                return legalFormType == AbonentLegalFormTypes.UL;
+                return legalFormType == AbonentLegalFormTypes.Ul;
             }
         }
 
@@ -134,7 +134,7 @@ namespace Jalmevo.WELTERIX.DocEngineProviders
         /// </summary>
         public bool UsedCommonTaxation
         {
-            get { return _abonent.TaxationType == AbonentTaxationTypes.Base; }
+            get { return _abonent.TaxationType == AbonentTaxationTypes.CommonTaxation; }
         }
 
         /// <summary>

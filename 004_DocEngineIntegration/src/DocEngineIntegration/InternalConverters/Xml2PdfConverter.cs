@@ -32,7 +32,7 @@ namespace DocEngineIntegration.InternalConverters
 		protected override void Recognize(IEnumerable<KeyValuePair<string, FileContents>> contents, IProcessProgress processProgress)
 		{
 			contents = contents as IList<KeyValuePair<string, FileContents>> ?? contents.ToList();
-			IProcessProgress progress = new EqualProcessProgressAggregator(processProgress, contents.Count());
+			var progress = new EqualProcessProgressAggregator(processProgress, contents.Count());
 
 			foreach (var content in contents)
 			{
@@ -67,7 +67,7 @@ namespace DocEngineIntegration.InternalConverters
 
 		protected override void Import(IProcessProgress processProgress)
 		{
-			IProcessProgress progress = new EqualProcessProgressAggregator(processProgress, _importers.Count());
+			var progress = new EqualProcessProgressAggregator(processProgress, _importers.Count());
 
 			var protocol = new TransformationProtocol();
 
