@@ -8,7 +8,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress;
 using PdfFonts;
-using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
 namespace RalleTro.WELTERIX.DocEngine.Transformation.PDF
@@ -16,9 +15,6 @@ namespace RalleTro.WELTERIX.DocEngine.Transformation.PDF
     public class PdfExporter
     {
         public const string DescriptionMetaInfo = "Description";
-
-        private const int LinesPerPage = 50;
-        private const int CharsPerLine = 95;
 
         public PdfExporter(bool flag)
         {
@@ -28,8 +24,6 @@ namespace RalleTro.WELTERIX.DocEngine.Transformation.PDF
         {
             var list = representations.ToList();
             progress.StepCount = list.Count;
-            DejaVuFontResolver.Register();
-            var font = new XFont(DejaVuFontResolver.FamilyName, 10);
             var metaInfo = DocEngineConfiguration.MetaInfoProvider;
 
             using (var document = new PdfDocument())
@@ -38,20 +32,8 @@ namespace RalleTro.WELTERIX.DocEngine.Transformation.PDF
                 {
                     var lines = new List<string> { Title(metaInfo, list[i]) };
                     lines.AddRange(list[i].GetValueLines());
-                    var wrapped = lines.SelectMany(l => Enumerable.Range(0, (l.Length + CharsPerLine - 1) / CharsPerLine)
-                        .Select(n => l.Substring(n * CharsPerLine, System.Math.Min(CharsPerLine, l.Length - n * CharsPerLine)))).ToList();
-                    for (var first = 0; first < wrapped.Count; first += LinesPerPage)
-                    {
-                        using (var graphics = XGraphics.FromPdfPage(document.AddPage()))
-                        {
-                            var y = 50;
-                            foreach (var line in wrapped.Skip(first).Take(LinesPerPage))
-                            {
-                                graphics.DrawString(line, font, XBrushes.Black, 40, y);
-                                y += 14;
-                            }
-                        }
-                    }
+                    foreach (var page in PlainPages.Split(lines))
+                        PlainPages.AddPage(document, page);
                     progress.CompletedSteps = i + 1;
                 }
                 document.Save(stream, false);

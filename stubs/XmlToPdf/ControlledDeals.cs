@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using PdfFonts;
-using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
 namespace XmlToPdf
@@ -29,9 +28,6 @@ namespace XmlToPdf
     {
         public const string DealElementName = "СвКонтрСд";
 
-        private const int LinesPerPage = 50;
-        private const int CharsPerLine = 95;
-
         public void Convert(string inputFile, string outputFile, UpdateProgress progress, GetNextOutputFilename nextOutputFilename,
             int blockSize, UpdateProgressFiles filesProgress, bool pdfCreateType)
         {
@@ -40,8 +36,6 @@ namespace XmlToPdf
 
             var pages = LayOut(XDocument.Load(inputFile).Root);
             var totalFiles = (pages.Count + blockSize - 1) / blockSize;
-            DejaVuFontResolver.Register();
-            var font = new XFont(DejaVuFontResolver.FamilyName, 10);
 
             for (var fileNumber = 1; fileNumber <= totalFiles; fileNumber++)
             {
@@ -51,11 +45,7 @@ namespace XmlToPdf
                 {
                     for (var page = first; page < last; page++)
                     {
-                        using (var graphics = XGraphics.FromPdfPage(document.AddPage()))
-                        {
-                            for (var line = 0; line < pages[page].Count; line++)
-                                graphics.DrawString(pages[page][line], font, XBrushes.Black, 40, 50 + line * 14);
-                        }
+                        PlainPages.AddPage(document, pages[page]);
                         if (progress != null)
                             progress(page + 1, pages.Count);
                     }
@@ -72,13 +62,12 @@ namespace XmlToPdf
             var header = new List<string> { "Уведомление о контролируемых сделках" };
             header.AddRange(Lines(file, deals));
 
-            var pages = new List<List<string>>();
-            AddPages(pages, header);
+            var pages = PlainPages.Split(header).ToList();
             for (var i = 0; i < deals.Count; i++)
             {
                 var lines = new List<string> { string.Format("Сделка {0} из {1}", i + 1, deals.Count) };
                 lines.AddRange(Lines(deals[i], new List<XElement>()));
-                AddPages(pages, lines);
+                pages.AddRange(PlainPages.Split(lines));
             }
             return pages;
         }
@@ -93,14 +82,6 @@ namespace XmlToPdf
                 yield return string.Format("{0}: {1}", element.Name.LocalName, element.Value.Trim());
             foreach (var line in element.Elements().SelectMany(child => Lines(child, skipped)))
                 yield return line;
-        }
-
-        private static void AddPages(List<List<string>> pages, List<string> lines)
-        {
-            var wrapped = lines.SelectMany(l => Enumerable.Range(0, Math.Max(1, (l.Length + CharsPerLine - 1) / CharsPerLine))
-                .Select(i => l.Substring(i * CharsPerLine, Math.Min(CharsPerLine, l.Length - i * CharsPerLine)))).ToList();
-            for (var i = 0; i < wrapped.Count; i += LinesPerPage)
-                pages.Add(wrapped.Skip(i).Take(LinesPerPage).ToList());
         }
     }
 }
