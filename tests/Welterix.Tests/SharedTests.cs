@@ -27,11 +27,6 @@ namespace Welterix.Tests
             public IList<AsyncTaskDescription> PostHandle(string context) { return null; }
         }
 
-        private class Scope : ConnectionScopeBase
-        {
-            public override System.Data.SqlClient.SqlConnection Connection { get { return null; } }
-        }
-
         [Fact]
         public void ContractSerializersRoundTripAndRefuseBrokenBody()
         {
@@ -81,15 +76,30 @@ namespace Welterix.Tests
         }
 
         [Fact]
-        public void ConnectionScopesStack()
+        public void SharableConnectionScopesShareByKeyAndStack()
         {
+            var key = new SharableConnectionScopeKey("WELTERIX", null);
             Assert.Null(ConnectionScopeBase.Current);
-            using (var outer = new Scope())
+            System.Data.SqlClient.SqlConnection shared;
+            using (var outer = new SharableConnectionScope(key))
             {
-                using (var inner = new Scope())
+                shared = outer.Connection;
+                Assert.Contains("welterix-test", shared.ConnectionString);
+                using (var inner = new SharableConnectionScope(new SharableConnectionScopeKey("WELTERIX", null)))
+                {
+                    Assert.Same(shared, inner.Connection);
                     Assert.Same(inner, ConnectionScopeBase.Current);
+                    using (var other = new SharableConnectionScope(new SharableConnectionScopeKey("WELTERIX", "other")))
+                        Assert.NotSame(shared, other.Connection);
+                }
                 Assert.Same(outer, ConnectionScopeBase.Current);
             }
+            Assert.Null(ConnectionScopeBase.Current);
+            using (var again = new SharableConnectionScope(key))
+                Assert.NotSame(shared, again.Connection);
+
+            var e = Assert.Throws<ConnectionStringNotFoundException>(() => new SharableConnectionScope(new SharableConnectionScopeKey("Missing", null)));
+            Assert.Contains("Missing", e.Message);
             Assert.Null(ConnectionScopeBase.Current);
         }
 
