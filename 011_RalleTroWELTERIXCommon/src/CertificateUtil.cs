@@ -312,6 +312,7 @@ namespace RalleTro.WELTERIX.Common
 
         public const string GostOid = "1.2.643.2.2.3";
         public const string RsaOid = "1.2.840.113549.1.1.5";
+        private const string RsaSignatureOidArc = "1.2.840.113549.1.1.";
 
         public static bool IsGostCertificate(this ICertificate cert)
         {
@@ -350,7 +351,7 @@ namespace RalleTro.WELTERIX.Common
 
         public static bool IsRsaCertificate(this X509Certificate2 cert)
         {
-            return cert.SignatureAlgorithm.Value.Equals(RsaOid);
+            return cert.SignatureAlgorithm.Value.StartsWith(RsaSignatureOidArc, StringComparison.Ordinal);
         }
 
         public static bool Equals(this ICertificate my, ICertificate certificate)

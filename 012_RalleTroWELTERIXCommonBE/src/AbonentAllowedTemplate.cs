@@ -23,7 +23,7 @@ namespace RalleTro.WELTERIX.Common.BE
 
                 if (ExtData.Contains(KndNameSeparator))
                 {
-                    string[] segments = ExtData.Split(new[] {KndNameSeparator}, StringSplitOptions.None);
+                    string[] segments = ExtData.Split(new[] {KndNameSeparator}, 2, StringSplitOptions.None);
                     return segments[0] + KndNameSeparator + EditOnlyMarker + segments[1];
                 }
 

@@ -19,6 +19,7 @@ namespace RalleTro.WELTERIX.CRM.BE
             Kpp = cabinet.Kpp;
             Name = cabinet.Name;
             PartnerExternalId = cabinet.PartnerExternalId;
+            CabinetCertificateStatus = cabinet.CabinetCertificateStatus;
         }
 
         public Cabinet()

@@ -40,6 +40,7 @@ namespace Welterix.Tests
             Assert.Equal("ivanov@romashka.example", d.Email);
             Assert.Equal("Иванов Иван Иванович", d.Issuer);
             Assert.NotNull(d.IssueDate);
+            Assert.True(new X509Certificate2(CertBytes).IsRsaCertificate());
         }
 
         [Fact]
@@ -169,6 +170,11 @@ namespace Welterix.Tests
             [Obsolete] Old
         }
 
+        private class Described
+        {
+            [PropertyDescription("Имя")] public string Name { get; set; }
+        }
+
         [Fact]
         public void CollectionComparerAndEnumHelpers()
         {
@@ -184,6 +190,9 @@ namespace Welterix.Tests
             Assert.Null(Sample.Old.GetDescription());
             Assert.True(Sample.Old.IsObsolete());
             Assert.False(Sample.First.IsObsolete());
+            Assert.Null(((Sample)5).GetDescription());
+            Assert.False(((Sample)5).IsObsolete());
+            Assert.Equal("Имя", System.ComponentModel.TypeDescriptor.GetProperties(typeof(Described))["Name"].Description);
         }
 
         private class KeyComparer : System.Collections.Generic.IEqualityComparer<string>

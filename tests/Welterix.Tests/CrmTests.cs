@@ -88,6 +88,7 @@ namespace Welterix.Tests
             history.AddSteps(new IDocumentWalkthroughAction[] { negotiation, new DocumentMovement() });
             Assert.Same(negotiation, history.GetDocumentStepsByActionType(DocumentWalkthroughType.Negotation).Single());
             Assert.Equal(2, history.GetDocumentSteps().Count);
+            Assert.Equal(negotiation.AddedDate, history.GetDocumentSteps()[0].GetWalkthroughDate());
 
             var page = new NegotiationList(2);
             page.AddTask(negotiation);

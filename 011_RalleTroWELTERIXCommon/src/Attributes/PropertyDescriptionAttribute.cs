@@ -8,7 +8,7 @@ namespace RalleTro.WELTERIX.Common.Attributes
     {
         public string Description { get; private set; }
 
-        public PropertyDescriptionAttribute(string description)
+        public PropertyDescriptionAttribute(string description) : base(description)
         {
             Description = description;
         }

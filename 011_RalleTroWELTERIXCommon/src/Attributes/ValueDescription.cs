@@ -34,7 +34,7 @@ namespace RalleTro.WELTERIX.Common.Attributes
         /// <returns>Значение Description атрибута</returns>
         public static IEnumerable<string> GetDescriptions(this Object obj, string fieldName)
         {
-           return from description in obj.GetType().GetField(fieldName).GetCustomAttributes(typeof(ValueDescriptionAttribute), true).Cast<ValueDescriptionAttribute>() select description.Description;
+           return from description in (obj.GetType().GetField(fieldName)?.GetCustomAttributes(typeof(ValueDescriptionAttribute), true) ?? new object[0]).Cast<ValueDescriptionAttribute>() select description.Description;
         }
     }
 }

@@ -61,7 +61,7 @@ namespace RalleTro.WELTERIX.CRM.BE.Negotiation
 
         public DateTime GetWalkthroughDate()
         {
-            return Requester.Date.GetValueOrDefault();
+            return AddedDate;
         }
     }
 }
