@@ -71,7 +71,7 @@ namespace Jalmevo.WELTERIX.DocEngine
 
             var fileNames = Directory.GetFiles(TemplateFolder);
 
-            var filePath = System.Array.Find(fileNames, (file) => file.EndsWith(templateHandle, true, CultureInfo.CurrentCulture));
+            var filePath = System.Array.Find(fileNames, (file) => string.Compare(Path.GetFileName(file), templateHandle, true, CultureInfo.CurrentCulture) == 0);
 
             if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
             {

@@ -37,7 +37,7 @@ namespace XmlToPdfControlledDeals
                     return;
                 }
 
-                UpdateProgress progress = (step, steps) => { Console.WriteLine(String.Format("{0}/{1}", steps, step)); };
+                UpdateProgress progress = (step, steps) => { Console.WriteLine(String.Format("{0}/{1}", step, steps)); };
 
                 UpdateProgressFiles filesProgress = (step, steps) => { Console.WriteLine(String.Format("Сохранение файла {0} из {1}...", step, steps)); };
 
@@ -55,9 +55,11 @@ namespace XmlToPdfControlledDeals
                 IXmlToPdf converter = new ControlledDeals();
                 converter.Convert(inputFile, outputFile, progress, nextOutputFilename, blockSize, filesProgress, pdfCreateType);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Console.WriteLine("При обработке файла произошла ошибка");
+                Console.WriteLine(ex.Message);
+                Environment.ExitCode = 1;
             }
         }
     }

@@ -12,8 +12,14 @@ namespace Welterix.Tests
 
         private static string Convert(string input, string output, string blockSize)
         {
+            int exitCode;
+            return Convert(input, output, blockSize, out exitCode);
+        }
+
+        private static string Convert(string input, string output, string blockSize, out int exitCode)
+        {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlToPdfControlledDeals.exe");
-            return PdfFiles.Run("mono", string.Format("\"{0}\" \"{1}\" \"{2}\" {3}", exe, input, output, blockSize), Encoding.GetEncoding(1251));
+            return PdfFiles.Run("mono", string.Format("\"{0}\" \"{1}\" \"{2}\" {3}", exe, input, output, blockSize), Encoding.GetEncoding(1251), out exitCode);
         }
 
         private static string NewFolder()
@@ -52,9 +58,12 @@ namespace Welterix.Tests
         public void ReportsMissingInput()
         {
             var folder = NewFolder();
-            var output = Convert(Path.Combine(folder, "missing.xml"), Path.Combine(folder, "output.pdf"), "2");
+            int exitCode;
+            var output = Convert(Path.Combine(folder, "missing.xml"), Path.Combine(folder, "output.pdf"), "2", out exitCode);
 
             Assert.Contains("При обработке файла произошла ошибка", output);
+            Assert.Contains("missing.xml", output);
+            Assert.NotEqual(0, exitCode);
             Assert.Empty(Directory.GetFiles(folder));
         }
     }

@@ -19,6 +19,12 @@ namespace Welterix.Tests
 
         public static string Run(string program, string arguments, System.Text.Encoding encoding = null)
         {
+            int exitCode;
+            return Run(program, arguments, encoding, out exitCode);
+        }
+
+        public static string Run(string program, string arguments, System.Text.Encoding encoding, out int exitCode)
+        {
             var start = new ProcessStartInfo(program, arguments)
             {
                 UseShellExecute = false,
@@ -30,6 +36,7 @@ namespace Welterix.Tests
             {
                 var output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                exitCode = process.ExitCode;
                 return output;
             }
         }

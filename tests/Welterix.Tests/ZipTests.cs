@@ -93,6 +93,17 @@ namespace Welterix.Tests
             var result = new MemoryStream();
             ZipWrapper.F.ExtractFirstFile(ms).CopyTo(result);
             Assert.Equal(data, result.ToArray());
+
+            var trickled = new MemoryStream();
+            ZipWrapper.F.ExtractFirstFile(new TrickleStream(ms.ToArray())).CopyTo(trickled);
+            Assert.Equal(data, trickled.ToArray());
+        }
+
+        // A stream that, like a network stream, hands out fewer bytes than asked.
+        private class TrickleStream : MemoryStream
+        {
+            public TrickleStream(byte[] bytes) : base(bytes) { }
+            public override int Read(byte[] buffer, int offset, int count) { return base.Read(buffer, offset, Math.Min(count, 3)); }
         }
     }
 }

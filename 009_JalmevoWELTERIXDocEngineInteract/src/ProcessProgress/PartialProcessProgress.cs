@@ -66,7 +66,7 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
                     throw new InvalidOperationException("Не инициализировано количество шагов");
                 }
 
-                var delta = Math.Abs(value - _commitedSteps);
+                var delta = value - _commitedSteps;
                 _completedSteps = value;                
 
                 // прирост в долях от общего числа шагов
@@ -75,7 +75,7 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
                 var allocDelta = (int) (_parrentProcess.StepCount*parrDelta*_part);
 
                 //Делаем изменения только для значительных изменений
-                if (allocDelta > 0 || _completedSteps == _stepCount)
+                if (allocDelta != 0 || _completedSteps == _stepCount)
                 {
                     _parrentProcess.CompletedSteps += allocDelta;
                     _commitedSteps = _completedSteps;

@@ -86,22 +86,22 @@ namespace Jalmevo.Zip.Impl
             this.inputStream = zipStream;
 
             byte[] array4 = new byte[4];
-            zipStream.Read(array4, 0, array4.Length);
+            ReadFully(zipStream, array4);
 
             // "PKZip version needed to extract (minimum)"
             byte[] array2 = new byte[2];
-            zipStream.Read(array2, 0, array2.Length);
+            ReadFully(zipStream, array2);
 
             // "General purpose bit flag"
             byte[] array2flag = new byte[2];
-            zipStream.Read(array2flag, 0, array2flag.Length);
+            ReadFully(zipStream, array2flag);
             Int16 flag = BitConverter.ToInt16(array2flag, 0);
 
             _fileSizeUnknown = 0 != (flag & GeneralPurposeFileSizeNotKnownFlag);
 
             // "Compression method"
             byte[] array2size = new byte[2];
-            zipStream.Read(array2size, 0, 2);
+            ReadFully(zipStream, array2size);
             Int16 compressionMethod = BitConverter.ToInt16(array2size, 0);
 
             IsCompressed = compressionMethod == 8;
@@ -118,28 +118,28 @@ namespace Jalmevo.Zip.Impl
                         // "File last modification date", 
                         // "CRC-32 of uncompressed data", 
                         // "Compressed size"
-                        zipStream.Read(new byte[8], 0, 8);
+                        ReadFully(zipStream, new byte[8]);
 
                         byte[] array4size = new byte[4];
-                        zipStream.Read(array4size, 0, 4);
+                        ReadFully(zipStream, array4size);
                         dataLength = BitConverter.ToInt32(array4size, 0);
 
                         // Skip the following 
                         // "Uncompressed size"
-                        zipStream.Read(new byte[4], 0, 4);
+                        ReadFully(zipStream, new byte[4]);
 
                         // Get File name length
                         byte[] array2_file_length = new byte[2];
-                        zipStream.Read(array2_file_length, 0, 2);
+                        ReadFully(zipStream, array2_file_length);
                         Int16 file_name_length = BitConverter.ToInt16(array2_file_length, 0);
 
                         // Get extra field length
                         byte[] array2_extra_field_length = new byte[2];
-                        zipStream.Read(array2_extra_field_length, 0, 2);
+                        ReadFully(zipStream, array2_extra_field_length);
                         Int16 extra_field_length = BitConverter.ToInt16(array2_extra_field_length, 0);
 
                         // Skip file name and extra field
-                        zipStream.Read(new byte[file_name_length + extra_field_length], 0, file_name_length + extra_field_length);
+                        ReadFully(zipStream, new byte[file_name_length + extra_field_length]);
 
                         if (_fileSizeUnknown)
                         {
@@ -174,6 +174,21 @@ namespace Jalmevo.Zip.Impl
                     // 0x63 Aware (unsupported) 
                     throw new NotSupportedException("метод компрессии не поддерживается: " + compressionMethod);
             }
+        }
+
+        /// <summary>
+        /// Читает из потока весь буфер: поток (например, сетевой) может вернуть меньше запрошенного.
+        /// </summary>
+        /// <returns>Количество прочитанных байт; меньше длины буфера только в конце потока.</returns>
+        private static int ReadFully(Stream stream, byte[] buffer)
+        {
+            int read = 0;
+            int received;
+            while (read < buffer.Length && (received = stream.Read(buffer, read, buffer.Length - read)) > 0)
+            {
+                read += received;
+            }
+            return read;
         }
 
         public override int Read(byte[] buffer, int offset, int count)
@@ -264,7 +279,7 @@ namespace Jalmevo.Zip.Impl
                 return bytesReceived;
             }
 
-            int bp = inputStream.Read(_peakBuffer, 0 , _peakBuffer.Length);
+            int bp = ReadFully(inputStream, _peakBuffer);
             _peakBufferCount = bp;
 
             int bufferOffset = offset + bytesReceived;
@@ -377,7 +392,6 @@ namespace Jalmevo.Zip.Impl
 
         public override void Flush()
         {
-            throw new NotSupportedException();
         }
 
         public override long Length

@@ -74,8 +74,8 @@ namespace DocEngineIntegration.InternalConverters
 				foreach (var html in _htmls)
 				{
 					writer.Write(ConvertStringEncoding(Encoding.GetEncoding(1251), RecognizeHtmlEncoding(html), html));
+					processProgress.CompletedSteps += 1;
 				}
-				processProgress.CompletedSteps += 1;
 			}
 		}
 

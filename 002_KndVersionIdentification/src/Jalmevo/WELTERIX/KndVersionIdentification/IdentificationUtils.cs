@@ -74,6 +74,8 @@ namespace Jalmevo.WELTERIX.KndVersionIdentification
             }
             catch (System.Xml.XmlException)
             { }
+            catch (ArgumentException)
+            { }
 
             return result;
         }

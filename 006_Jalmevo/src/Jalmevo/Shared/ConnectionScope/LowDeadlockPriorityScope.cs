@@ -11,6 +11,7 @@ namespace Jalmevo.Shared.ConnectionScope
     public class LowDeadlockPriorityScope : IDisposable
     {
         private static readonly ThreadLocal<bool> _active = new ThreadLocal<bool>();
+        private readonly bool _wasActive;
 
 
 		/// <summary>
@@ -18,6 +19,7 @@ namespace Jalmevo.Shared.ConnectionScope
 		/// </summary>
         public LowDeadlockPriorityScope()
         {
+            _wasActive = _active.Value;
             _active.Value = true;
         }
 
@@ -37,7 +39,7 @@ namespace Jalmevo.Shared.ConnectionScope
         /// <remarks>После вызова Dispose() переиспользование экземпляра считается ошибкой.</remarks>
         public void Dispose()
         {
-            _active.Value = false;
+            _active.Value = _wasActive;
         }
     }
 }

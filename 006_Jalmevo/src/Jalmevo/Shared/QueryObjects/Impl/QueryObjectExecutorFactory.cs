@@ -146,7 +146,7 @@ namespace Jalmevo.Shared.QueryObjects.Impl
 			foreach(DbQueryParameter parameter in parameters)
 			{
 				cmd.Parameters.Add(parameter.Name, parameter.Type)
-					.Value = parameter.Value;
+					.Value = parameter.Value ?? DBNull.Value;
 			}
 		}
 	}

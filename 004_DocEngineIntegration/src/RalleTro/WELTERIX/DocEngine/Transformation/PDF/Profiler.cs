@@ -15,6 +15,11 @@ namespace RalleTro.WELTERIX.DocEngine.Transformation.PDF
 		private static PerformanceCounter Counter2;
 		private static PerformanceCounter Counter3;
 
+		static Profiler()
+		{
+			Initialize();
+		}
+
 		[Conditional("PROFILER")]
 		private static void Initialize()
 		{
