@@ -12,7 +12,6 @@ namespace DCLoader
     {
         static IDocumentConverter _dc;
         static AppDomain _domain=null;
-        static int _visCounter=0;
 
         static readonly Object _domainGuard=new Object();
 
@@ -29,7 +28,7 @@ namespace DCLoader
                 }
 
                 string path=Assembly.GetExecutingAssembly().Location;
-                string pathDC = Path.Combine(Path.GetDirectoryName(path));
+                string pathDC = Path.GetDirectoryName(path);
                 string dllName=Path.Combine(pathDC,"DocumentConverter.dll");
                 string dllConfig=dllName + ".config";
             
