@@ -67,8 +67,8 @@ namespace Jalmevo.WELTERIX.KndVersionIdentification
             if (!File.Exists(configurationFilePath))
                 return null;
 
-            // Read the XML documen
-            using (Stream xmlStream = new FileStream(ResourceGetter.Get(ConfigurationFileName), FileMode.Open, FileAccess.Read, FileShare.Read))
+            // Read the XML document
+            using (Stream xmlStream = new FileStream(configurationFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 // Deserialize the XML document into the documents type:
                 XmlSerializer serializer = new XmlSerializer(typeof(documents));

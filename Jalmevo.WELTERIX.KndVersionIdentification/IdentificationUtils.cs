@@ -111,10 +111,10 @@ namespace Jalmevo.WELTERIX.KndVersionIdentification
         {
             for (int i = 0; i + 1 < bytes.Length; i++)
             {
-                bool thisByteHasHighBit0 = (bytes[i] & 0xC0) == 0xC0;
-                bool nextByteHasHighBit0 = (bytes[i + 1] & 0xC0) == 0xC0;
+                bool thisByteHasTwoHighBits = (bytes[i] & 0xC0) == 0xC0;
+                bool nextByteHasTwoHighBits = (bytes[i + 1] & 0xC0) == 0xC0;
 
-                if (thisByteHasHighBit0 && nextByteHasHighBit0)
+                if (thisByteHasTwoHighBits && nextByteHasTwoHighBits)
                     return false;
             }
 
