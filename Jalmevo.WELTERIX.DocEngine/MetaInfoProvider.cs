@@ -84,21 +84,21 @@ namespace Jalmevo.WELTERIX.DocEngine
         private static string GetTemplateMetaInfo(byte[] image, string metaInfoTypeHandle)
         {
             //читаем WELTERIX из строки
-            TemplateImage theTemplateImageInstance = TemplateImage.Create(image);
+            TemplateImage templateImage = TemplateImage.Create(image);
 
             //Берем мета-информацию шаблона
             string metaInfoContent;
-            if (!theTemplateImageInstance.ContentList.TryGetValue(metaInfoTypeHandle, out metaInfoContent)) return string.Empty;
+            if (!templateImage.ContentList.TryGetValue(metaInfoTypeHandle, out metaInfoContent)) return string.Empty;
             return metaInfoContent;
         }
 
         private static IList<string> GetTemplateMetaInfoTypes(byte[] image)
         {
             //читаем WELTERIX из строки
-            var theTemplateImageInstance = TemplateImage.Create(image);
+            var templateImage = TemplateImage.Create(image);
 
             //Берем типы метаинформации шаблона
-            return new List<string>(theTemplateImageInstance.ContentList.Keys);
+            return new List<string>(templateImage.ContentList.Keys);
         }
         #endregion
     }
