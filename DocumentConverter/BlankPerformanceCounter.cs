@@ -6,7 +6,7 @@ namespace DocEngineIntegration
 	/// <summary>
 	/// Заглушка для <see cref="IPerformanceCounter"/>
 	/// </summary>
-	public class BlankPerformanceCounter : MarshalByRefObject, DocEngineIntegration.Interfaces.IPerformanceCounter
+	public class BlankPerformanceCounter : MarshalByRefObject, IPerformanceCounter
 	{
 		public void Init(int tickCount)
 		{
