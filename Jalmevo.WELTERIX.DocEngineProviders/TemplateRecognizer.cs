@@ -29,11 +29,11 @@ namespace Jalmevo.WELTERIX.DocEngineProviders
             string version = null;
             if (!string.IsNullOrEmpty(fileName) && !ForceUseFileBodyForIdentificationScope.IsScopeActive)
             {
-                var knd_version = FileNameIdentificateManager.GetInstance().GetKndVersion(fileName);
-                if (knd_version != null)
+                var kndVersion = FileNameIdentificateManager.GetInstance().GetKndVersion(fileName);
+                if (kndVersion != null)
                 {
-                    knd = knd_version.Item1;
-                    version = knd_version.Item2;
+                    knd = kndVersion.Item1;
+                    version = kndVersion.Item2;
                 }
             }
 
