@@ -4,13 +4,13 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
 {
     public class ProcessProgressAggregator : IProcessProgressAgregator
     {
-        private readonly IProcessProgress _agregateProgressTo;
+        private readonly IProcessProgress _aggregateProgressTo;
         private double _allocated;
 
-        public ProcessProgressAggregator(IProcessProgress agregateProgressTo)
+        public ProcessProgressAggregator(IProcessProgress aggregateProgressTo)
         {
-            _agregateProgressTo = agregateProgressTo;
-            _agregateProgressTo.StepCount = 10000;
+            _aggregateProgressTo = aggregateProgressTo;
+            _aggregateProgressTo.StepCount = 10000;
         }
 
         #region Implementation of IProcessProgressAgregator
@@ -29,7 +29,7 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
 
             _allocated += part;
 
-            return new PartialProcessProgress(_agregateProgressTo, part);
+            return new PartialProcessProgress(_aggregateProgressTo, part);
         }
 
         #endregion

@@ -4,20 +4,20 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
 {
     public class EqualProcessProgressAggregator : IEqualProcessProgressAggregator
     {        
-        private readonly IProcessProgress _agregateProgressTo;        
+        private readonly IProcessProgress _aggregateProgressTo;        
         private int _allocatedProcesses;
         private readonly int _numberOfProcesses;
         private readonly double _part;
 
-        public EqualProcessProgressAggregator(IProcessProgress agregateProgressTo, int numberOfProcesses)
+        public EqualProcessProgressAggregator(IProcessProgress aggregateProgressTo, int numberOfProcesses)
         {
             if (numberOfProcesses <= 0)
             {
                 throw new ArgumentOutOfRangeException("numberOfProcesses", "Количество агрегируемых процессов должно быть больше 0");
             }
 
-            _agregateProgressTo = agregateProgressTo;
-            _agregateProgressTo.StepCount = 10000;
+            _aggregateProgressTo = aggregateProgressTo;
+            _aggregateProgressTo.StepCount = 10000;
             _numberOfProcesses = numberOfProcesses;           
             _part = 1.0 / _numberOfProcesses;
         }
@@ -40,7 +40,7 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
             }
             _allocatedProcesses++;
 
-            return new PartialProcessProgress(_agregateProgressTo, _part);
+            return new PartialProcessProgress(_aggregateProgressTo, _part);
         }
 
         #endregion

@@ -4,23 +4,23 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
 {
     public class PartialProcessProgress : IProcessProgress
     {
-        private readonly IProcessProgress _parrentProcess;
+        private readonly IProcessProgress _parentProcess;
         private readonly double _part;
         private bool _initialized;
 
         private int _stepCount;
         private int _completedSteps;
-        private int _commitedSteps;
+        private int _committedSteps;
 
 
-        public PartialProcessProgress(IProcessProgress parrentProcess, double part)
+        public PartialProcessProgress(IProcessProgress parentProcess, double part)
         {
-            if (parrentProcess == null)
+            if (parentProcess == null)
             {
-                throw new ArgumentNullException("parrentProcess");
+                throw new ArgumentNullException("parentProcess");
             }
 
-            _parrentProcess = parrentProcess;
+            _parentProcess = parentProcess;
             _part = part;
         }
 
@@ -66,19 +66,19 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
                     throw new InvalidOperationException("Не инициализировано количество шагов");
                 }
 
-                var delta = value - _commitedSteps;
+                var delta = value - _committedSteps;
                 _completedSteps = value;                
 
                 // прирост в долях от общего числа шагов
-                var parrDelta = (double) delta/StepCount;
+                var parentDelta = (double) delta/StepCount;
 
-                var allocDelta = (int) (_parrentProcess.StepCount*parrDelta*_part);
+                var allocDelta = (int) (_parentProcess.StepCount*parentDelta*_part);
 
                 //Делаем изменения только для значительных изменений
                 if (allocDelta != 0 || _completedSteps == _stepCount)
                 {
-                    _parrentProcess.CompletedSteps += allocDelta;
-                    _commitedSteps = _completedSteps;
+                    _parentProcess.CompletedSteps += allocDelta;
+                    _committedSteps = _completedSteps;
                 }
             }
         }
