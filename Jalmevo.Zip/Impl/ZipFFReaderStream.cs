@@ -19,7 +19,7 @@ namespace Jalmevo.Zip.Impl
     /// Доступный для чтения буфер равным 8192 байт. 
     /// 
     /// 2) Для того, чтобы определить конец данных PKzip просматривается 16-байтовый кеш данных (_checkBuffer), 
-    /// длинны 16 байт (_peakBuffer).
+    /// длинны 16 байт (_peekBuffer).
     /// 
     /// 3) Длина файла в этом случае определяется как 
     /// FileLength = _currentPosition -- 4 + BytesReceived, так как в кеше могли находится
@@ -42,8 +42,8 @@ namespace Jalmevo.Zip.Impl
         const short GeneralPurposeFileSizeNotKnownFlag = 8;
 
         byte[] _checkBuffer = new byte[0];
-        byte[] _peakBuffer;
-        int _peakBufferCount;
+        byte[] _peekBuffer;
+        int _peekBufferCount;
 
         private long _currentPosition;
 
@@ -85,24 +85,24 @@ namespace Jalmevo.Zip.Impl
 
             this.inputStream = zipStream;
 
-            byte[] array4 = new byte[4];
-            ReadFully(zipStream, array4);
+            byte[] signature = new byte[4];
+            ReadFully(zipStream, signature);
 
             // "PKZip version needed to extract (minimum)"
-            byte[] array2 = new byte[2];
-            ReadFully(zipStream, array2);
+            byte[] versionNeeded = new byte[2];
+            ReadFully(zipStream, versionNeeded);
 
             // "General purpose bit flag"
-            byte[] array2flag = new byte[2];
-            ReadFully(zipStream, array2flag);
-            Int16 flag = BitConverter.ToInt16(array2flag, 0);
+            byte[] flagBytes = new byte[2];
+            ReadFully(zipStream, flagBytes);
+            Int16 flag = BitConverter.ToInt16(flagBytes, 0);
 
             _fileSizeUnknown = 0 != (flag & GeneralPurposeFileSizeNotKnownFlag);
 
             // "Compression method"
-            byte[] array2size = new byte[2];
-            ReadFully(zipStream, array2size);
-            Int16 compressionMethod = BitConverter.ToInt16(array2size, 0);
+            byte[] compressionMethodBytes = new byte[2];
+            ReadFully(zipStream, compressionMethodBytes);
+            Int16 compressionMethod = BitConverter.ToInt16(compressionMethodBytes, 0);
 
             IsCompressed = compressionMethod == 8;
 
@@ -113,39 +113,38 @@ namespace Jalmevo.Zip.Impl
                 case 0:
                 case 8:
                     {
-                        // Skip the following 4 headers
+                        // Skip the following 3 headers
                         // "File last modification time", 
                         // "File last modification date", 
-                        // "CRC-32 of uncompressed data", 
-                        // "Compressed size"
+                        // "CRC-32 of uncompressed data"
                         ReadFully(zipStream, new byte[8]);
 
-                        byte[] array4size = new byte[4];
-                        ReadFully(zipStream, array4size);
-                        dataLength = BitConverter.ToInt32(array4size, 0);
+                        byte[] compressedSizeBytes = new byte[4];
+                        ReadFully(zipStream, compressedSizeBytes);
+                        dataLength = BitConverter.ToInt32(compressedSizeBytes, 0);
 
                         // Skip the following 
                         // "Uncompressed size"
                         ReadFully(zipStream, new byte[4]);
 
                         // Get File name length
-                        byte[] array2_file_length = new byte[2];
-                        ReadFully(zipStream, array2_file_length);
-                        Int16 file_name_length = BitConverter.ToInt16(array2_file_length, 0);
+                        byte[] fileNameLengthBytes = new byte[2];
+                        ReadFully(zipStream, fileNameLengthBytes);
+                        Int16 fileNameLength = BitConverter.ToInt16(fileNameLengthBytes, 0);
 
                         // Get extra field length
-                        byte[] array2_extra_field_length = new byte[2];
-                        ReadFully(zipStream, array2_extra_field_length);
-                        Int16 extra_field_length = BitConverter.ToInt16(array2_extra_field_length, 0);
+                        byte[] extraFieldLengthBytes = new byte[2];
+                        ReadFully(zipStream, extraFieldLengthBytes);
+                        Int16 extraFieldLength = BitConverter.ToInt16(extraFieldLengthBytes, 0);
 
                         // Skip file name and extra field
-                        ReadFully(zipStream, new byte[file_name_length + extra_field_length]);
+                        ReadFully(zipStream, new byte[fileNameLength + extraFieldLength]);
 
                         if (_fileSizeUnknown)
                         {
                             dataLength = Int64.MaxValue; // Читаем данные до тех пор пока возможно
 
-                            _peakBuffer = new byte[FileDescriptorSignature.Length + CrcFieldLength + CompressedSizeFieldLength];
+                            _peekBuffer = new byte[FileDescriptorSignature.Length + CrcFieldLength + CompressedSizeFieldLength];
                         }
                     }
                     break;
@@ -242,17 +241,17 @@ namespace Jalmevo.Zip.Impl
             int readingOffset = offset;
             int readingCount = count;
 
-            if (_peakBufferCount > 0)
+            if (_peekBufferCount > 0)
             {
                 // Копируем данные из буфера кеша предварительно прочитанных данных
-                Array.Copy(_peakBuffer, 0, buffer, offset, _peakBufferCount);
+                Array.Copy(_peekBuffer, 0, buffer, offset, _peekBufferCount);
 
-                bytesReceived = _peakBufferCount;
+                bytesReceived = _peekBufferCount;
 
                 // смещаем буфер
-                readingOffset += _peakBufferCount;
-                readingCount -= _peakBufferCount;
-                _peakBufferCount = 0;
+                readingOffset += _peekBufferCount;
+                readingCount -= _peekBufferCount;
+                _peekBufferCount = 0;
             }
 
             int readyBytes = inputStream.Read(buffer, readingOffset, readingCount);
@@ -279,12 +278,12 @@ namespace Jalmevo.Zip.Impl
                 return bytesReceived;
             }
 
-            int bp = ReadFully(inputStream, _peakBuffer);
-            _peakBufferCount = bp;
+            int peekedCount = ReadFully(inputStream, _peekBuffer);
+            _peekBufferCount = peekedCount;
 
             int bufferOffset = offset + bytesReceived;
-            int checkBufferCount = bufferOffset + bp;
-            int bytesWithPeakReceived = bytesReceived + bp;
+            int checkBufferCount = bufferOffset + peekedCount;
+            int bytesWithPeakReceived = bytesReceived + peekedCount;
 
             if (_checkBuffer.Length < checkBufferCount)
             {
@@ -292,9 +291,9 @@ namespace Jalmevo.Zip.Impl
             }
 
             Array.Copy(buffer, offset, _checkBuffer, offset, bytesReceived);
-            Array.Copy(_peakBuffer, 0, _checkBuffer, bufferOffset, bp);
+            Array.Copy(_peekBuffer, 0, _checkBuffer, bufferOffset, peekedCount);
 
-            int descriptorIndex = FindDataDescriptorSignatureIndex(_checkBuffer, offset, (int)bytesWithPeakReceived);
+            int descriptorIndex = FindDataDescriptorSignatureIndex(_checkBuffer, offset, bytesWithPeakReceived);
 
             if (-1 != descriptorIndex)
             {

@@ -75,7 +75,7 @@ namespace Jalmevo.Zip.Impl
             return _zip.EntryFileNames.Contains(fileName);
         }
 
-        public System.Collections.Generic.ICollection<string> GetEntryFileNames()
+        public ICollection<string> GetEntryFileNames()
         {
             return _zip.EntryFileNames;
         }
