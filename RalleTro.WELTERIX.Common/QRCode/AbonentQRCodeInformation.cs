@@ -38,12 +38,12 @@ namespace RalleTro.WELTERIX.Common.QRCode
 
     public static class AbonentQRCodeSerializer
     {
-        public static string SerializeQRData(AbonentQRCodeInformation informtion)
+        public static string SerializeQRData(AbonentQRCodeInformation information)
         {
             using (var ms = new MemoryStream())
             {
                 var serializer = new DataContractJsonSerializer(typeof(AbonentQRCodeInformation));
-                serializer.WriteObject(ms, informtion);
+                serializer.WriteObject(ms, information);
                 var buffer = ms.ToArray();
                 var base64string = Convert.ToBase64String(buffer);
                 return base64string;
@@ -56,8 +56,8 @@ namespace RalleTro.WELTERIX.Common.QRCode
             using (var ms = new MemoryStream(serializedData))
             {
                 var serializer = new DataContractJsonSerializer(typeof(AbonentQRCodeInformation));
-                var informtion = serializer.ReadObject(ms) as AbonentQRCodeInformation;
-                return informtion;
+                var information = serializer.ReadObject(ms) as AbonentQRCodeInformation;
+                return information;
             }
         }
 

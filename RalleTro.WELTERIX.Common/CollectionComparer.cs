@@ -37,17 +37,17 @@ namespace RalleTro.WELTERIX.Common
                 throw new ArgumentNullException("rightSource");
             }
 
-            var newL = new List<T>(leftSource);
-            var newR = new List<T>(rightSource);
+            var left = new List<T>(leftSource);
+            var right = new List<T>(rightSource);
 
 
             //все элементы первого списка которых нет второго, т.е. добавленные в первом списке
-            var newItems = newL.Except(newR, IdComparer).ToList();
+            var newItems = left.Except(right, IdComparer).ToList();
             //все элементы второго списка които нет первого, т.е. удаленные в первом списке
-            var removedItems = newR.Except(newL, IdComparer).ToList();
+            var removedItems = right.Except(left, IdComparer).ToList();
 
-            var oldItems = newR.Intersect(newL, IdComparer).ToList();
-            var modifiedItems = newL.Intersect(newR, IdComparer).ToList();
+            var oldItems = right.Intersect(left, IdComparer).ToList();
+            var modifiedItems = left.Intersect(right, IdComparer).ToList();
 
             //модифицированные записи по каждому полю
             var changedItems = modifiedItems.Except(oldItems, ContentComparer).ToList();

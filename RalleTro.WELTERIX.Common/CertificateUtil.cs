@@ -75,9 +75,9 @@ namespace RalleTro.WELTERIX.Common
             else
             {
                 var dict = NameUtils.ExtractPartialNamesFromFullName(GetSubjectParam(subject, "CN"));
-                result.FirstName = dict[RalleTro.WELTERIX.Common.PartialNames.FirstName];
-                result.LastName = dict[RalleTro.WELTERIX.Common.PartialNames.LastName];
-                result.Patronymic = dict[RalleTro.WELTERIX.Common.PartialNames.Patronymic];
+                result.FirstName = dict[PartialNames.FirstName];
+                result.LastName = dict[PartialNames.LastName];
+                result.Patronymic = dict[PartialNames.Patronymic];
             }
 
             return result;
@@ -266,9 +266,7 @@ namespace RalleTro.WELTERIX.Common
 
         public static bool IsFl63(string subject)
         {
-            var result =  !String.IsNullOrEmpty(ExtractSnilsFromSubject(subject));
-
-            return result;
+            return !String.IsNullOrEmpty(ExtractSnilsFromSubject(subject));
         }
 
         public static string ExtractFssRegnumFromSubject(string subject)
@@ -365,7 +363,7 @@ namespace RalleTro.WELTERIX.Common
             {
                 return value;
             }
-            return RemoveSpecialCaracters(RemoveAllSpacesFromString(value));
+            return RemoveSpecialCharacters(RemoveAllSpacesFromString(value));
         }
 
 
@@ -463,7 +461,7 @@ namespace RalleTro.WELTERIX.Common
         /// </summary>
         /// <param name="value">Очищаемая строка</param>
         /// <returns>Очищенная строка</returns>
-        internal static string RemoveSpecialCaracters(string value)
+        internal static string RemoveSpecialCharacters(string value)
         {
             if (string.IsNullOrEmpty(value))
             {

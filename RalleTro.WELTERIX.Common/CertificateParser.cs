@@ -47,9 +47,7 @@ namespace RalleTro.WELTERIX.Common
 
             details.Certificate = new X509Certificate2(certificateBin);
 
-            var subj = details.Certificate.Subject;
-
-            ParseCertificateSubject(details, subj);
+            ParseCertificateSubject(details, details.Certificate.Subject);
 
             details.Ogrn = CertificateUtil.ExtractOgrnFromSubject(details.Certificate.Subject);
             details.Snils = CertificateUtil.ExtractSnilsFromSubject(details.Certificate.Subject);
@@ -120,9 +118,7 @@ namespace RalleTro.WELTERIX.Common
 
         private string ExtractFssKpFromSubject(string subject)
         {
-            var kpstring = this.ExtractPropertyFromCertificateSubject(subject, "OID." + FssKp);
-
-            return kpstring;
+            return this.ExtractPropertyFromCertificateSubject(subject, "OID." + FssKp);
         }
 
         private string ExtractPropertyFromCertificateSubject(string subject, params string[] paramNames)
