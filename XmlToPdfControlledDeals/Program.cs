@@ -7,9 +7,6 @@ namespace XmlToPdfControlledDeals
 {
     class Program
     {
-        private static UpdateProgress upd;
-        private static UpdateProgressFiles updFiles;
-
         static void Main(string[] args)
         {
             Console.OutputEncoding = Encoding.GetEncoding(1251);
