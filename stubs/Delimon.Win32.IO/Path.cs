@@ -1,5 +1,5 @@
 // Stand-in for the long-path library Delimon.Win32.IO: only the Path members that
-// 015 XmlToPdfControlledDeals calls, handed on to System.IO.Path.
+// XmlToPdfControlledDeals calls, handed on to System.IO.Path.
 namespace Delimon.Win32.IO
 {
     public static class Path

@@ -1,7 +1,7 @@
 // Stand-in for the document engine (namespace RalleTro.WELTERIX.DocEngine), which is not
-// here: the provider interfaces that 003 implements, the engine's exceptions and its
+// here: the provider interfaces that Jalmevo.WELTERIX.DocEngine implements, the engine's exceptions and its
 // configuration. The engine finds its providers by the type names in appSettings
-// (keys DocEngine.*), as 004's DocumentConverter.dll.config gives them.
+// (keys DocEngine.*), as DocumentConverter.dll.config gives them.
 using System;
 using System.Collections.Generic;
 using System.Configuration;

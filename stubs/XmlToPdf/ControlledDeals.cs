@@ -1,4 +1,4 @@
-// Stand-in for the XmlToPdf library that 015 XmlToPdfControlledDeals calls: lays a
+// Stand-in for the XmlToPdf library that XmlToPdfControlledDeals calls: lays a
 // notification of controlled deals out plainly (its header data on the first page,
 // then each deal record, a СвКонтрСд element, on a page of its own, long ones going on
 // over more pages) and writes the pages with PDFsharp, blockSize pages to a file.
