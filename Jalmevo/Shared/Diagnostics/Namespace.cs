@@ -1,7 +1,7 @@
 namespace Jalmevo.Shared.Diagnostics
 {
 	/// <summary>
-	/// Пространство имён диагностики; в этой части пока пусто.
+	/// Пространство имён диагностики.
 	/// </summary>
 	internal static class NamespaceDoc
 	{
